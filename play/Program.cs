@@ -48,9 +48,9 @@ public static class Program {
 			Host.Hold(key, Number(words[2]));
 			break;
 		case "click" when words.Length == 2:
-			GameObject target = GameObject.Find(words[1]);
+			GameObject target = Host.Live().FirstOrDefault(o => o.name == words[1] && InView(o));
 			if (target == null) {
-				Console.WriteLine("no object " + words[1]);
+				Console.WriteLine("no object " + words[1] + " in view");
 			} else {
 				Host.Click(target);
 			}
@@ -66,6 +66,12 @@ public static class Program {
 		}
 	}
 
+	/// <summary>Shown, if it has a renderer, and inside the screen.</summary>
+	static bool InView(GameObject o) {
+		Vector3 p = o.transform.position;
+		return o.GetComponent<Renderer>()?.enabled != false && Math.Abs(p.x) <= 8.9f && Math.Abs(p.y) <= 5;
+	}
+
 	static float Number(string word) {
 		return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : 0;
 	}
@@ -74,7 +80,7 @@ public static class Program {
 	static string Look(GameObject o) {
 		Transform t = o.transform;
 		string line = o.name + " at " + Pair(t.position.x, t.position.y) + " scale " + Pair(t.localScale.x, t.localScale.y)
-			+ " angle " + F(t.rotation.zAngle);
+			+ " angle " + F((float)Math.Round(t.rotation.zAngle) % 360);
 		if (o.GetComponent<SpriteRenderer>() is SpriteRenderer sprite) {
 			line += " sprite " + (sprite.sprite == null ? "none" : sprite.sprite.name);
 		}
@@ -102,7 +108,7 @@ public static class Program {
 	}
 
 	static string F(float n) {
-		return n.ToString("0.##", CultureInfo.InvariantCulture);
+		return ((float)Math.Round(n, 2) + 0f).ToString("0.##", CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>Prints every GUIText whose text changed since the last command.</summary>
