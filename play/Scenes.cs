@@ -87,10 +87,7 @@ public static class Scenes {
 	}
 
 	static void Meteors() {
-		MainCamera();
-		Hud();
-		GameObject ctrl = Make("meteorCTRL", 0, 0);
-		ctrl.AddComponent<AudioSource>();
+		GameObject ctrl = Round("meteorCTRL");
 		meteorCTRL_script script = ctrl.AddComponent<meteorCTRL_script>();
 		script.nexttask_snd = new AudioClip("next_task");
 		script.meteorOBJ = Host.Prefab("meteor");
@@ -110,10 +107,7 @@ public static class Scenes {
 	}
 
 	static void Eating() {
-		MainCamera();
-		Hud();
-		GameObject ctrl = Make("eatingCTRL", 0, 0);
-		ctrl.AddComponent<AudioSource>();
+		GameObject ctrl = Round("eatingCTRL");
 		ctrl.AddComponent<eatingCTRL_script>().nexttask_snd = new AudioClip("next_task");
 		Make("poop", -3.65f, -1);
 		Make("cupcake", 0, -1);
@@ -128,10 +122,7 @@ public static class Scenes {
 	}
 
 	static void Puking() {
-		MainCamera();
-		Hud();
-		GameObject ctrl = Make("PukingCTRL", 0, 0);
-		ctrl.AddComponent<AudioSource>();
+		GameObject ctrl = Round("PukingCTRL");
 		ctrl.AddComponent<PukingCRTL_script>().nexttask_snd = new AudioClip("next_task");
 		foreach (string item in new[] { "cookies", "screw", "yourself" }) {
 			GameObject emitter = Make("Puke_" + item + "_Particle", 0, 0);
@@ -155,10 +146,7 @@ public static class Scenes {
 	}
 
 	static void StarPicking() {
-		MainCamera();
-		Hud();
-		GameObject ctrl = Make("starpickingCTRL", 0, 0);
-		ctrl.AddComponent<AudioSource>();
+		GameObject ctrl = Round("starpickingCTRL");
 		ctrl.AddComponent<starpicking_CTRL_script>().nexttask_snd = new AudioClip("next_task");
 		Make("starpicker_finger", 0, 0);
 		GameObject head = Make("starPick_head", -6.5f, -3.2f);
@@ -191,6 +179,15 @@ public static class Scenes {
 		Collider2D ground = earth.AddComponent<Collider2D>();
 		ground.size = new Vector2(3, 3);
 		ground.isTrigger = true;
+	}
+
+	/// <summary>A round's camera and HUD, and its controller's object with the task sound's source.</summary>
+	static GameObject Round(string controller) {
+		MainCamera();
+		Hud();
+		GameObject ctrl = Make(controller, 0, 0);
+		ctrl.AddComponent<AudioSource>();
+		return ctrl;
 	}
 
 	static GameObject Make(string name, float x, float y) {
