@@ -220,10 +220,10 @@ namespace UnityEngine {
 			r.due = r.routine.Current is WaitForSeconds wait ? time + wait.seconds : 0;
 		}
 
-		/// <summary>Calls the component's method of that name, private or not, if it has one.</summary>
+		/// <summary>Calls the behaviour's method of that name, private or not, if it has one.</summary>
 		internal static void Send(Component c, string method, object arg = null) {
-			MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m != null && c is MonoBehaviour) {
+			MethodInfo m = c is MonoBehaviour ? c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+			if (m != null) {
 				m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new[] { arg }, null);
 			}
 		}
