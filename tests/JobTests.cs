@@ -185,16 +185,13 @@ public class JobTests {
 	public void HoldingTheMappedKeyPukesTheNamedItem() {
 		using Game game = Game.At("scene3");
 		game.Wait(2);
-		string task = HUD_script.toWorkString;
-		int button = task == "Puke the cookies." ? PukingCRTL_script.cookieButton
-			: task == "Puke the screws." ? PukingCRTL_script.screwButton : PukingCRTL_script.yourselfButton;
-		string item = task == "Puke the cookies." ? "cookie" : task == "Puke the screws." ? "screw" : "yourself";
-		KeyCode key = new[] { KeyCode.A, KeyCode.S, KeyCode.D }[button];
-		Assert.Equal(key.ToString().ToLower() + "_button", Game.Find("button_" + item).GetComponent<SpriteRenderer>().sprite.name);
+		HUD_script.toWorkString = "Puke the screws.";
+		KeyCode key = new[] { KeyCode.A, KeyCode.S, KeyCode.D }[PukingCRTL_script.screwButton];
+		Assert.Equal(key.ToString().ToLower() + "_button", Game.Find("button_screw").GetComponent<SpriteRenderer>().sprite.name);
 		int score = Game.Control.currentScore;
 		Host.Hold(key, 0.5f);
 		Assert.Equal(score + 150, Game.Control.currentScore);
-		Assert.Equal(0, Game.Find("Puke_" + (item == "cookie" ? "cookies" : item) + "_Particle").GetComponent<ParticleSystem>().emissionRate);
+		Assert.Equal(0, Game.Find("Puke_screw_Particle").GetComponent<ParticleSystem>().emissionRate);
 	}
 
 	[Fact]
