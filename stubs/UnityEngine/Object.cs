@@ -41,6 +41,7 @@ namespace UnityEngine {
 		internal readonly List<Component> components = new List<Component>();
 		internal bool kept;
 		internal bool destroyed;
+		readonly bool live;
 		public Transform transform { get; }
 
 		/// <summary>A new object joins the running scene.</summary>
@@ -49,6 +50,7 @@ namespace UnityEngine {
 
 		internal GameObject(string name, bool live) {
 			this.name = name;
+			this.live = live;
 			transform = (Transform)Attach(new Transform());
 			if (live) {
 				Host.objects.Add(this);
@@ -63,7 +65,7 @@ namespace UnityEngine {
 
 		public T AddComponent<T>() where T : Component, new() {
 			T c = (T)Attach(new T());
-			if (Host.objects.Contains(this)) {
+			if (live) {
 				Host.Send(c, "Awake");
 			}
 			return c;
