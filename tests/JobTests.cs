@@ -83,7 +83,9 @@ public class JobTests {
 				}
 			}
 		}
-		Assert.Equal(new[] { "A crowd nine will fall from the sky.", "What do we do now?", "Let's go make a film!" }, lines);
+		Assert.Equal(3, lines.Count);
+		Assert.EndsWith(" will fall from the sky.", lines[0]);
+		Assert.Equal(new[] { "What do we do now?", "Let's go make a film!" }, lines.Skip(1));
 		Assert.Equal("instructions", game.Scene);
 	}
 

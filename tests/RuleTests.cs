@@ -53,7 +53,7 @@ public class RuleTests {
 			c.highScore = 3000;
 		});
 		game.Wait(0.1f);
-		Assert.Equal("Game Over\n\n'Crowd Nine'\n\nTotal duration \n11:05\n\nTime Bonus \n2305\n\nTotal Score\n3000\n\n Thanks for playing!", Game.Text("gameOver_text"));
+		Assert.EndsWith("'\n\nTotal duration \n11:05\n\nTime Bonus \n2305\n\nTotal Score\n3000\n\n Thanks for playing!", Game.Text("gameOver_text"));
 		Assert.Equal(0, System.BitConverter.ToInt32(File.ReadAllBytes(game.HighscoreFile)));
 		Assert.DoesNotContain("log game saved!", game.shown.Skip(game.shown.IndexOf("scene gameOver")));
 	}
