@@ -45,6 +45,7 @@ public class eatingCTRL_script : MonoBehaviour {
 
 		//init. options
 		DessertsSwapState = 0;
+		DessertsSwapping = false;
 
 		//desserts
 		poopOBJ = GameObject.Find ("poop");

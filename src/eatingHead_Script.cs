@@ -145,9 +145,8 @@ public class eatingHead_Script : MonoBehaviour {
 	void setEat(){
 		//eating animation can start
 		canEat = true;
-		// The cancelled name differs in case from setEat, so it cancels nothing; the single Invoke
-		// has already run by then.
-		CancelInvoke ("SetEat");
+		// Drops any other pending unlock, so it can't cut short the lock of a later move.
+		CancelInvoke ("setEat");
 	}//end method
 
 	//head positions

@@ -115,6 +115,31 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void ABiteWaitsForTheHeadAfterItsLastMove() {
+		using Game game = Game.At("scene2");
+		game.Wait(3.5f);
+		game.Press(KeyCode.A);
+		game.Wait(0.1f);
+		game.Press(KeyCode.D);
+		game.Wait(0.25f);
+		game.Press(KeyCode.A);
+		game.Wait(0.15f);
+		game.Press(KeyCode.S);
+		Assert.False(Game.Find("eatingHead_teeth").GetComponent<Animator>().GetBool("eating"));
+	}
+
+	[Fact]
+	public void AnEatingRoundAfterOneThatEndedMidSwapStartsWithTheDessertsStill() {
+		using Game game = Game.At("scene2");
+		game.Wait(0.5f);
+		Game.Control.positive = 3;
+		game.WaitFor("bars_tone", 2.1f);
+		Host.Load("scene2");
+		game.Wait(0.5f);
+		Assert.Equal(-1, Game.Find("poop").transform.position.y);
+	}
+
+	[Fact]
 	public void PukingTheWrongItemCostsByTheFrameAndMorePastSceneTwenty() {
 		using Game game = Game.At("scene3");
 		game.Wait(2);
