@@ -255,14 +255,12 @@ public class HUD_script : MonoBehaviour {
 	
 	void LowBatt(){
 		
-		bool shouldenable = true;
-		
 		bool state = BatteryOBJ.GetComponent<SpriteRenderer>().enabled;
 		
 		//if it ain't enabled
 		if(!state){
 			BatteryOBJ.GetComponent<SpriteRenderer>().enabled = true;
-		}else if(state == shouldenable){
+		}else if(state){
 			BatteryOBJ.GetComponent<SpriteRenderer>().enabled = false;
 		}
 		

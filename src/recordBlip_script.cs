@@ -11,12 +11,11 @@ public class recordBlip_script : MonoBehaviour {
 	/// Toggles the sprite every half second to make the recording light blink.
 	/// </summary>
 	void blipping() {
-		bool work = true;
-		bool sprite = gameObject.GetComponent<SpriteRenderer>().enabled;
+		bool shown = gameObject.GetComponent<SpriteRenderer>().enabled;
 		
-		if (sprite == false) {
+		if (shown == false) {
 			gameObject.GetComponent<SpriteRenderer>().enabled = true;
-		} else if (sprite == work) {
+		} else if (shown) {
 			gameObject.GetComponent<SpriteRenderer>().enabled = false;
 		}
 	}
