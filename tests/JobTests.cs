@@ -199,9 +199,11 @@ public class JobTests {
 	[Fact]
 	public void PokingTheStarUnderItsTaskScoresAndMovesIt() {
 		using Game game = Game.At("scene5");
+		game.Click("starPick_head");
+		Assert.Equal(135 - 15, HUD_script.limitBarVal);
 		game.Wait(0.5f);
 		game.Click("star");
-		Assert.Equal(135 - 15, HUD_script.limitBarVal);
+		Assert.Equal(135 - 30, HUD_script.limitBarVal);
 		game.Wait(1.5f);
 		HUD_script.toWorkString = "Poke the star.";
 		GameObject star = Game.Find("star");

@@ -103,17 +103,17 @@ namespace UnityEngine {
 		public static void Frame() {
 			time += Time.timeScale / 60.0;
 			frame++;
+			foreach (MonoBehaviour b in Behaviours()) {
+				if (!b.started && !b.gameObject.destroyed) {
+					b.started = true;
+					Send(b, "Start");
+				}
+			}
 			if (Input.mouseDown) {
 				Vector2 point = Camera.ToWorld(Input.mousePosition);
 				GameObject hit = Live().LastOrDefault(o => o.GetComponent<Collider2D>() is Collider2D c && c.enabled && c.Holds(point, 0, 0));
 				if (hit != null) {
 					SendAll(hit, "OnMouseDown");
-				}
-			}
-			foreach (MonoBehaviour b in Behaviours()) {
-				if (!b.started && !b.gameObject.destroyed) {
-					b.started = true;
-					Send(b, "Start");
 				}
 			}
 			foreach (MonoBehaviour b in Behaviours()) {
